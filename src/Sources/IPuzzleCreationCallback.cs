@@ -1,0 +1,7 @@
+namespace Galdanor.Puzzle.PicturePuzzle
+{
+    interface IPuzzleCreationCallback
+    {
+        void TileCreated(int index, int sum);
+    }
+}
