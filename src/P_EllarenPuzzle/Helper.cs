@@ -151,7 +151,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			return newBitmap;
 			}
 
-		static int[] GetBitmapData (Bitmap bmp, out int intPerRow)
+		internal static int[] GetBitmapData (Bitmap bmp, out int intPerRow)
 			{
 			BitmapData lock1 = bmp.LockBits (
 							  new Rectangle (0, 0, bmp.Width, bmp.Height),
