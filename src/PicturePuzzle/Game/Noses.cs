@@ -25,10 +25,10 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 if (s_AllNoses == null)
                 {
                     s_AllNoses = new List<string>();
-                    s_AllNoses.Add(CreateNose(7.0, 8.0, 0.0, 3.5));
-                    s_AllNoses.Add(CreateNose(6.0, 9.0, 0.0, 3.0));
-                    s_AllNoses.Add(CreateNose(7.5, 8.5, 1.0, 4.0));
-                    s_AllNoses.Add(CreateNose(6.5, 8.0, -1.0, 3.5));
+                    s_AllNoses.Add(CreateNose(8.0, 10.0, 0.0, 4.5));
+                    s_AllNoses.Add(CreateNose(7.0, 10.0, 0.0, 4.0));
+                    s_AllNoses.Add(CreateNose(8.5, 10.5, 1.0, 5.0));
+                    s_AllNoses.Add(CreateNose(7.5, 9.5, -1.0, 4.0));
                 }
 
                 return s_AllNoses;
