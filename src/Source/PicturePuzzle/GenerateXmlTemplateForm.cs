@@ -88,7 +88,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
             {
                 // Name der Zieldatei herausfinden
-                string fileName = FreeFileName(folder, "Generated", ".PuzzleLib.Xml");
+                string fileName = FreeFileName(folder, "Generated", ".PuzzleLib.xml");
 
                 // Speichern
                 xdoc.Save(fileName);
