@@ -66,6 +66,31 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
             }
         }
 
+        [Fact]
+        public void ImportImageDialogOffersSizesAndRefusesSmallPictures()
+        {
+            string dir = TestUtil.NewConfigHome();
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "bild.png");
+            TestUtil.MakePicture(512, 384).Save(file);
+            string small = Path.Combine(dir, "klein.png");
+            TestUtil.MakePicture(300, 100).Save(small);
+
+            using (ImportImageDialog dialog = new ImportImageDialog())
+            {
+                dialog.LoadImage(file);
+                ComboBox sizes = TestUtil.Get<ComboBox>(dialog, "comboBoxSizes");
+                Assert.Equal("48 Teile (8 x 6)", sizes.SelectedItem.ToString());
+                Assert.Equal(new Size(512, 384), dialog.CreateImage().Size);
+                sizes.SelectedIndex = sizes.Items.Count - 1;
+                Assert.Equal("6 Teile (3 x 2)", sizes.SelectedItem.ToString());
+                Assert.Equal(new Size(192, 128), dialog.CreateImage().Size);
+
+                System.Exception refused = Assert.ThrowsAny<System.Exception>(() => dialog.LoadImage(small));
+                Assert.Contains("128 Pixel", refused.Message);
+            }
+        }
+
         [Theory]
         [InlineData(DialogResult.Cancel, true, false, false)]
         [InlineData(DialogResult.Yes, false, true, false)]

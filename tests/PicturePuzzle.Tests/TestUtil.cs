@@ -104,18 +104,19 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialog of the given type (null: any form
-        /// that is not a main window, e.g. a message box) with the action.
+        /// Answers the next dialog that opens, of the given type (null: any,
+        /// e.g. a message box), with the action.
         /// </summary>
         /// <returns>The timer that waits for the dialog; dispose it to stop waiting</returns>
         public static Timer Answer(Type type, Action<Form> action)
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             Timer timer = new Timer();
             timer.Interval = 20;
             timer.Tick += (sender, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible
-                    && (type == null ? !(f is MainWindow) : type.IsInstanceOfType(f)));
+                    && !before.Contains(f) && (type == null || type.IsInstanceOfType(f)));
                 if (dialog != null)
                 {
                     timer.Stop();
