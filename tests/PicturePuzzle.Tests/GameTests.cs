@@ -126,7 +126,7 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
             control.StartPuzzle(puzzle);
             PuzzleTile moved = puzzle.Tiles.OfType<PuzzleTile>().First();
             moved.IsSelected = true;
-            control.MoveSelectedItemsToLayer(4, true);
+            control.MoveSelectedItemsToLayer(0, true);
             control.SetActiveLayerBackColor(Color.White);
             puzzle.StartTime = new DateTime(2026, 1, 2, 3, 4, 5, 678);
             puzzle.Chest.VisibleCount = 5;
@@ -136,13 +136,13 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
             Puzzle loaded = new Puzzle();
             loaded.LoadFromFile(file);
 
-            Assert.Equal(4, loaded.ActiveLayer);
+            Assert.Equal(0, loaded.ActiveLayer);
             Assert.Equal(puzzle.StartTime, loaded.StartTime);
             Assert.Equal(puzzle.SumSeconds, loaded.SumSeconds);
             Assert.Equal(24, loaded.Chest.HiddenTiles.Count);
             Assert.Equal(30, loaded.CountAllTiles());
             Assert.Equal(5, loaded.Tiles.OfType<PuzzleTile>().Count(t => t.ParentChestNumber == 1));
-            Assert.Contains(loaded.Tiles.OfType<PuzzleTile>(), t => t.PictureLocation == moved.PictureLocation && t.Layer == 4 && t.ParentChestNumber == 0);
+            Assert.Contains(loaded.Tiles.OfType<PuzzleTile>(), t => t.PictureLocation == moved.PictureLocation && t.Layer == 0 && t.ParentChestNumber == 0);
             Assert.Equal(Color.White.ToArgb(), loaded.ActiveBackColor.ToArgb());
             loaded.ActiveLayer = 1;
             Assert.Equal(Color.DarkGreen.ToArgb(), loaded.ActiveBackColor.ToArgb());

@@ -435,7 +435,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 writer.AddBoolValue("Snap", this.m_IsSnapped);
             }
 
-            if (this.m_Layer != 0)
+            if (this.m_Layer != 1)
             {
                 writer.AddIntegerValue("Layer", this.m_Layer);
             }
