@@ -152,7 +152,7 @@ namespace Galdanor
             return d >= min && d <= max;
         }
         
-        public static void Swap(this int i, ref int other)
+        public static void Swap(ref this int i, ref int other)
         {
             int temp = other;
             other = i;

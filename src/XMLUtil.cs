@@ -78,7 +78,7 @@ namespace Galdanor
             }
             using(MemoryStream stream=new MemoryStream())
             {
-                value.Save(stream,ImageFormat.Png);
+                value.Save(stream,format);
                 stream.Close();
                 string s=Convert.ToBase64String(stream.ToArray());
                 AddValue(name,s);
@@ -359,12 +359,11 @@ namespace Galdanor
             string data=GetString();
             if (data==null) {return null;}
             byte[] buffer = Convert.FromBase64String(data);
-            using(MemoryStream ms=new MemoryStream(buffer,0,buffer.Length))
-            {
-                ms.Write(buffer, 0, buffer.Length);
-                Image image = Image.FromStream(ms, true);
-                return image;
-            }
+            // The stream stays open: the image reads from it as long as it lives.
+            MemoryStream ms=new MemoryStream(buffer,0,buffer.Length);
+            ms.Write(buffer, 0, buffer.Length);
+            Image image = Image.FromStream(ms, true);
+            return image;
         }
         public Image GetImage(string name)
         {
@@ -470,7 +469,7 @@ namespace Galdanor
         {
             string data=GetString();
             if (data==null) {return new DateTime();}
-            return DateTime.ParseExact(data, "o", CultureInfo.InvariantCulture);
+            return DateTime.ParseExact(data, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         }
         public DateTime GetDateTime(string name)
         {

@@ -1046,7 +1046,10 @@ namespace Galdanor.Puzzle.PicturePuzzle
           }
           if (movedTile == null)
           {
-            dropTiles.Add(bigTile);
+            if (!dropTiles.Contains(bigTile))
+            {
+              dropTiles.Add(bigTile);
+            }
             break;
           }
           bigTile = movedTile;
@@ -1071,7 +1074,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
         // je nach gesetzten Regeln rastet das Teil ein
         if (!this.AutoSnap(tile))
         {
-          break;
+          continue;
         }
 
         // Es genügt, wenn ein einziges Teil gerastet ist.
@@ -1139,10 +1142,13 @@ namespace Galdanor.Puzzle.PicturePuzzle
       }
       else
       {
-        var dlg = new SolvedDialog();
-        dlg.PlayerName = m_LastPlayerName;
-        dlg.ShowDialog();
-        string s = dlg.PlayerName.Trim();
+        string s;
+        using (var dlg = new SolvedDialog())
+        {
+          dlg.PlayerName = m_LastPlayerName;
+          dlg.ShowDialog();
+          s = dlg.PlayerName.Trim();
+        }
         if (string.IsNullOrEmpty(s))
         {
           s = m_LastPlayerName;

@@ -76,7 +76,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 					return result;
 				}
 			if (!inclMilliseconds)
-				return "0 Sekunden";
+				return result.Length > 0 ? result.TrimEnd () : "0 Sekunden";
 			mayBeLastItem = true;
 			if (AppendPart (ref result, ref ms,  1, mayBeLastItem, "Millisekunde", "Millisekunden"))
 				{
@@ -84,7 +84,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 				if (mayBeLastItem)
 					return result;
 				}
-			return "0 Millisekunden";
+			return result.Length > 0 ? result.TrimEnd () : "0 Millisekunden";
 			}
 
 		static void ExpectSameString (string s1, string s2)

@@ -52,6 +52,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			if (disposing && (components != null))
 				components.Dispose ();
 			base.Dispose (disposing);
+			if (disposing && m_Image != null)
+				m_Image.Dispose ();
 			}
 
 		private void InitializeComponent ()
@@ -218,6 +220,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
 				{
 				labelNoPreviewInfo.Visible = false;
 				pictureBoxPreview.Visible = true;
+				if (pictureBoxPreview.Image != null && !object.ReferenceEquals (pictureBoxPreview.Image, m_Image))
+					pictureBoxPreview.Image.Dispose ();
 				pictureBoxPreview.Image = m_Image;
 				}
 			else
@@ -241,12 +245,18 @@ namespace Galdanor.Puzzle.PicturePuzzle
 				{
 				labelNoPreviewInfo.Visible = false;
 				pictureBoxPreview.Visible = true;
+				if (pictureBoxPreview.Image != null && !object.ReferenceEquals (pictureBoxPreview.Image, m_Image))
+					pictureBoxPreview.Image.Dispose ();
 				pictureBoxPreview.Image = m_Image;
 				}
 			else
 				{
 				labelNoPreviewInfo.Visible = true;
 				pictureBoxPreview.Visible = false;
+				if (m_LibraryPuzzle != null && m_LibraryPuzzle.PreviewForbidden)
+					labelNoPreviewInfo.Text = "Die Vorschau ist für dieses Puzzle deaktiviert.";
+				else
+					labelNoPreviewInfo.Text = "Die Vorschau ist in den Einstellungen deaktiviert.";
 				}
 			labelFileName.Text = puzzle.LibraryFileName;
 			}

@@ -57,7 +57,10 @@ namespace Galdanor
                             entry.FilePosition = fileStream.Position;
                             entry.Length = entry.GetDataLength();
 
-                            entry.GetData().CopyBytesTo(fileStream, entry.Length);
+                            using (Stream data = entry.GetData())
+                            {
+                                data.CopyBytesTo(fileStream, entry.Length);
+                            }
                             numEntries++;
                         }
 
@@ -408,7 +411,10 @@ namespace Galdanor
                 stream.Seek(entry.FilePosition, SeekOrigin.Begin);
                 int length = (int)entry.Length;
                 byte[] bytes = new byte[length];
-                stream.Read(bytes, 0, length);
+                if (stream.Read(bytes, 0, length) < length)
+                {
+                    throw new EndOfStreamException();
+                }
 
                 return bytes;
             }

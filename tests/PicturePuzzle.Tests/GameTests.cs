@@ -128,7 +128,7 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
             moved.IsSelected = true;
             control.MoveSelectedItemsToLayer(0, true);
             control.SetActiveLayerBackColor(Color.White);
-            puzzle.StartTime = new DateTime(2026, 1, 2, 3, 4, 5, 678);
+            puzzle.StartTime = new DateTime(2026, 1, 2, 3, 4, 5, 678, DateTimeKind.Utc);
             puzzle.Chest.VisibleCount = 5;
             control.ShakeChest();
             control.SaveToFile(file);
@@ -138,6 +138,7 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
 
             Assert.Equal(0, loaded.ActiveLayer);
             Assert.Equal(puzzle.StartTime, loaded.StartTime);
+            Assert.Equal(DateTimeKind.Utc, loaded.StartTime.Kind);
             Assert.Equal(puzzle.SumSeconds, loaded.SumSeconds);
             Assert.Equal(24, loaded.Chest.HiddenTiles.Count);
             Assert.Equal(30, loaded.CountAllTiles());
@@ -148,6 +149,13 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
             Assert.Equal(Color.DarkGreen.ToArgb(), loaded.ActiveBackColor.ToArgb());
             Assert.Contains(loaded.HiddenLayerTiles.OfType<PuzzleTile>(), t => t.PictureLocation == moved.PictureLocation);
             Assert.Equal(file, loaded.LastSaveName);
+
+            Puzzle again = new Puzzle();
+            again.LoadFromFile(file);
+            Assert.True(again.CollectAll());
+            again = new Puzzle();
+            again.LoadFromFile(file);
+            Assert.Equal(30, again.CountAllTiles());
         }
 
         [Theory]
@@ -180,6 +188,7 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
                 far.IsSelected = true;
                 control.MoveSelectedItemsToLayer(2, false);
                 far.Location = new Point(3000, 2000);
+                puzzle.EndTime = puzzle.StartTime.AddMinutes(2);
 
                 Dictionary<string, string> values = new Dictionary<string, string>();
                 using (TestUtil.Answer(typeof(PuzzleInfoDialog), f =>
@@ -198,6 +207,8 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
                 Assert.Equal("Test", values["Name"]);
                 Assert.Equal("12 Teile (4 x 3)", values["Größe"]);
                 Assert.Equal("12", values["Teileanzahl"]);
+                Assert.Equal("2 Minuten", values["Dauer"]);
+                Assert.Equal("2 Minuten", Helper.ToReadableString(TimeSpan.FromMinutes(2), true, 3));
                 Assert.Equal("0", values["Kombinierte Teile"]);
                 Assert.Equal(puzzle.Chest.HiddenTiles.Count.ToString(), values["Versteckte Teile"]);
 
@@ -243,6 +254,15 @@ namespace Galdanor.Puzzle.PicturePuzzle.Tests
 
                 Assert.Equal(collected, outside.ParentChestNumber == 1);
             }
+        }
+
+        [Fact]
+        public void SwapExchangesTheTwoNumbers()
+        {
+            int a = 1;
+            int b = 2;
+            a.Swap(ref b);
+            Assert.Equal(new[] { 2, 1 }, new[] { a, b });
         }
 
         [Fact]

@@ -730,9 +730,9 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
     public bool CollectAll()
     {
-      if (m_Chest == null)
+      if (Chest == null)
         return false;
-      return m_Chest.CollectAll(this);
+      return Chest.CollectAll(this);
     }
     #endregion  Operations to puzzle items
 
@@ -754,8 +754,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
     public int CountAllTiles()
     {
       int numTiles = HiddenLayerTiles.Count;
-      if (m_Chest != null)
-        numTiles += m_Chest.HiddenTileCount;
+      if (Chest != null)
+        numTiles += Chest.HiddenTileCount;
       foreach (IPuzzleItem item in Tiles)
       {
         switch (item.ObjectTypeId)

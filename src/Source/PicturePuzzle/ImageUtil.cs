@@ -17,7 +17,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
         private static Color LightColor(Color col, int level)
         {
             if (level == 9)
-                return Color.White;
+                return Color.FromArgb(col.A, Color.White);
 
             // 0 .. 9 (9 = weiß)
             int lev1 = 10 - level; // 9 .. 1 (volle .. keine aufrellung)
@@ -26,7 +26,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
             int g = 255 - (255 - col.G) * lev1 / 10;
             int b = 255 - (255 - col.B) * lev1 / 10;
 
-            return Color.FromArgb(r, g, b);
+            return Color.FromArgb(col.A, r, g, b);
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
         private static Color DarkColor(Color col, int level)
         {
             if (level == 9)
-                return Color.Black;
+                return Color.FromArgb(col.A, Color.Black);
 
             // 0 .. 9 (9 = schwarz)
             int lev1 = 10 - level; // 9 .. 1 (volle .. keine abdunkelung)
@@ -47,7 +47,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
             int g = col.G * lev1 / 10;
             int b = col.B * lev1 / 10;
 
-            return Color.FromArgb(r, g, b);
+            return Color.FromArgb(col.A, r, g, b);
         }
 
 

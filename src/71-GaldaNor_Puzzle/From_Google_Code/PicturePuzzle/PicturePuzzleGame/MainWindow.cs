@@ -135,23 +135,25 @@ namespace Galdanor.Puzzle.PicturePuzzle
 				LibraryPuzzle lpuz = dlg.ChosenPuzzle;
 				if (lpuz == null) return;
 
-				ImportImageDialog impDlg = new ImportImageDialog();
-				impDlg.Config = Config;
-				impDlg.LibraryPuzzle = lpuz;
-				impDlg.LoadImage(lpuz);
+				using (ImportImageDialog impDlg = new ImportImageDialog())
+				{
+					impDlg.Config = Config;
+					impDlg.LibraryPuzzle = lpuz;
+					impDlg.LoadImage(lpuz);
 
-				if (impDlg.ShowDialog() != DialogResult.OK) return;
+					if (impDlg.ShowDialog() != DialogResult.OK) return;
 
-				Puzzle puz = new Puzzle();
-				puz.FileName = lpuz.LibraryFileName;
-				puz.Name = lpuz.Name;
-				puz.Copyright = lpuz.Copyright;
-				puz.CreateFromImage(impDlg.CreateImage(),
-					this.ClientRectangle.Width, this.ClientRectangle.Height,
-					this, Config, lpuz);
-				m_PuzzleControl.StartPuzzle(puz);
-				UpdateWindowTitle();
-				StartPuzzle();
+					Puzzle puz = new Puzzle();
+					puz.FileName = lpuz.LibraryFileName;
+					puz.Name = lpuz.Name;
+					puz.Copyright = lpuz.Copyright;
+					puz.CreateFromImage(impDlg.CreateImage(),
+						this.ClientRectangle.Width, this.ClientRectangle.Height,
+						this, Config, lpuz);
+					m_PuzzleControl.StartPuzzle(puz);
+					UpdateWindowTitle();
+					StartPuzzle();
+				}
 			}
 		}
 
@@ -244,9 +246,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 		{
 			try
 			{
-				HelpDialog dlg = new HelpDialog();
-				dlg.Owner = this;
-				dlg.ShowDialog();
+				using (HelpDialog dlg = new HelpDialog())
+				{
+					dlg.Owner = this;
+					dlg.ShowDialog();
+				}
 			}
 			catch(Exception ex)
 			{
@@ -342,18 +346,20 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			{
 				if (Config.ShowEndDialog)
 				{
-					CloseGameDialog dlg = new CloseGameDialog();
-					dlg.CanSaveLastGame = IsGameRunning;
-					dlg.SaveLastGame = IsGameRunning && Config.AutoSave;
-					DialogResult dlgRes = dlg.ShowDialog();
-					if (dlgRes != DialogResult.Yes)
+					using (CloseGameDialog dlg = new CloseGameDialog())
 					{
-						e.Cancel = true;
-						return;
-					}
-					else if (dlg.SaveLastGame)
-					{
-						SaveLetztesSpiel();
+						dlg.CanSaveLastGame = IsGameRunning;
+						dlg.SaveLastGame = IsGameRunning && Config.AutoSave;
+						DialogResult dlgRes = dlg.ShowDialog();
+						if (dlgRes != DialogResult.Yes)
+						{
+							e.Cancel = true;
+							return;
+						}
+						else if (dlg.SaveLastGame)
+						{
+							SaveLetztesSpiel();
+						}
 					}
 				}
 				else if (Config.AutoSave)
@@ -430,22 +436,24 @@ namespace Galdanor.Puzzle.PicturePuzzle
 				DialogResult dlgRes = openFileDialogImage.ShowDialog();
 				if (dlgRes != DialogResult.OK) return;
 
-				ImportImageDialog impDlg = new ImportImageDialog();
-				string fileName = openFileDialogImage.FileName;
-				impDlg.Config = Config;
-				impDlg.LoadImage(fileName);
+				using (ImportImageDialog impDlg = new ImportImageDialog())
+				{
+					string fileName = openFileDialogImage.FileName;
+					impDlg.Config = Config;
+					impDlg.LoadImage(fileName);
 
-				if (impDlg.ShowDialog() != DialogResult.OK) return;
+					if (impDlg.ShowDialog() != DialogResult.OK) return;
 
-				Puzzle puz = new Puzzle();
-				puz.FileName = fileName;
-				puz.Name = Path.GetFileNameWithoutExtension(fileName);
-				puz.CreateFromImage(impDlg.CreateImage(),
-					this.ClientRectangle.Width, this.ClientRectangle.Height, this, Config, null);
-				m_PuzzleControl.StartPuzzle(puz);
+					Puzzle puz = new Puzzle();
+					puz.FileName = fileName;
+					puz.Name = Path.GetFileNameWithoutExtension(fileName);
+					puz.CreateFromImage(impDlg.CreateImage(),
+						this.ClientRectangle.Width, this.ClientRectangle.Height, this, Config, null);
+					m_PuzzleControl.StartPuzzle(puz);
 
-				UpdateWindowTitle();
-				StartPuzzle();
+					UpdateWindowTitle();
+					StartPuzzle();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -515,9 +523,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			try
 			{
 				if (!IsGameRunning) return;
-				PuzzleInfoDialog dlg = new PuzzleInfoDialog();
-				dlg.InitializeFromPuzzle(m_PuzzleControl.Puzzle);
-				dlg.ShowDialog();
+				using (PuzzleInfoDialog dlg = new PuzzleInfoDialog())
+				{
+					dlg.InitializeFromPuzzle(m_PuzzleControl.Puzzle);
+					dlg.ShowDialog();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -529,12 +539,14 @@ namespace Galdanor.Puzzle.PicturePuzzle
 		{
 			try
 			{
-				ConfigDialog dlg = new ConfigDialog();
-				dlg.Owner = this;
-				dlg.Config = Config;
-				DialogResult dlgRes = dlg.ShowDialog();
-				if (dlgRes != DialogResult.OK) return;
-				Config = dlg.Config;
+				using (ConfigDialog dlg = new ConfigDialog())
+				{
+					dlg.Owner = this;
+					dlg.Config = Config;
+					DialogResult dlgRes = dlg.ShowDialog();
+					if (dlgRes != DialogResult.OK) return;
+					Config = dlg.Config;
+				}
 				Config.SaveToFile(ConfigFileName);
 				Helper.BitmapJoinMethod = Config.TileJoinMethod;
 				m_PuzzleControl.Invalidate();
@@ -551,10 +563,12 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			try
 			{
 				if (!IsGameRunning) return;
-				ItemListDialog dlg = new ItemListDialog();
-				dlg.Owner = this;
-				dlg.PuzzleControl = m_PuzzleControl;
-				dlg.ShowDialog();
+				using (ItemListDialog dlg = new ItemListDialog())
+				{
+					dlg.Owner = this;
+					dlg.PuzzleControl = m_PuzzleControl;
+					dlg.ShowDialog();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -578,6 +592,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 						return;
 				}
 				m_PuzzleControl.Puzzle = null;
+				UpdateWindowTitle();
 			}
 			catch (Exception ex)
 			{
@@ -805,9 +820,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 		{
 			try
 			{
-				var dlg = new AboutDialog();
-				dlg.Owner = this;
-				dlg.ShowDialog();
+				using (var dlg = new AboutDialog())
+				{
+					dlg.Owner = this;
+					dlg.ShowDialog();
+				}
 			}
 			catch (Exception ex)
 			{

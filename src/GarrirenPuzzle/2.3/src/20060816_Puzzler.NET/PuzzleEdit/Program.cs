@@ -346,6 +346,10 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && m_ImageList != null)
+            {
+                m_ImageList.Dispose();
+            }
         }
         private void InitializeComponent()
         {
