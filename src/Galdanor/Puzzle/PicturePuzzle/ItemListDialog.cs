@@ -155,7 +155,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
                     break;
                 
-                case "MultiTile":
+                case PuzzleMultiTile.TYPE_ID:
                     name = "Zusammengesetztes Teil";
                     layer = item.Layer;
                     PuzzleMultiTile multiTile = item as PuzzleMultiTile;
@@ -168,7 +168,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
                     break;
                 
-                case "Chest":
+                case TileChest.TYPE_ID:
                     name = "Schachtel";
                     TileChest chest = item as TileChest;
                     if (chest != null)
@@ -180,11 +180,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
                     break;
                 
-                case "Urkunde":
+                case Urkunde.TYPE_ID:
                     name = "Urkunde";
                     break;
 
-                case "Preview":
+                case PreviewPicture.TYPE_ID:
                     name = "Vorschaubild";
                     PreviewPicture preview = item as PreviewPicture;
                     if (preview != null)

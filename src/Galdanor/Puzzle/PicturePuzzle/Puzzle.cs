@@ -521,7 +521,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
       int width = RoundLocationToGrid(
         Math.Max(m_Chest.Size.Width, m_Preview.Size.Width) + 16);
 
-      bool preview = cfg.PreviewMode == 0; // 0 = At the beginning
+      bool preview = cfg.PreviewMode == GameConfig.Preview.NewGame;
       if (preview && libPuzzle != null && libPuzzle.PreviewForbidden)
         preview = false;
       m_Preview.Visible = preview;
@@ -760,8 +760,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
       {
         switch (item.ObjectTypeId)
         {
-          case "Tile":
-          case "MultiTile":
+          case PuzzleTile.TYPE_ID:
+          case PuzzleMultiTile.TYPE_ID:
             numTiles++;
             break;
         }

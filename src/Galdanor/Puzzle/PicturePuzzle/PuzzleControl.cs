@@ -379,8 +379,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
       for (int i = 0; i < tileCount; i++)
       {
         var tile = m_Puzzle.Tiles[i];
-        if ((tile.ObjectTypeId == "Chest") ||
-            (tile.ObjectTypeId == "Preview"))
+        if ((tile.ObjectTypeId == TileChest.TYPE_ID) ||
+            (tile.ObjectTypeId == PreviewPicture.TYPE_ID))
         {
           continue;
         }
@@ -622,7 +622,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
       {
         return false;
       }
-      if (item.ObjectTypeId != "MultiTile")
+      if (item.ObjectTypeId != PuzzleMultiTile.TYPE_ID)
       {
         // Die aktuelle Implementierung von AutoSnap funktioniert nur bei
         // gerade dargestellten MultiTiles
@@ -838,7 +838,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
       {
         return false;
       }
-      return item.ObjectTypeId == "Chest";
+      return item.ObjectTypeId == TileChest.TYPE_ID;
     }
 
     bool IsChest(int tileIndex)
@@ -858,8 +858,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
         return false;
       }
       var item = m_Puzzle.Tiles[tileIndex];
-      return (item.ObjectTypeId == "Chest") ||
-             (item.ObjectTypeId == "Preview");
+      return (item.ObjectTypeId == TileChest.TYPE_ID) ||
+             (item.ObjectTypeId == PreviewPicture.TYPE_ID);
     }
 
     bool IsPreview(int tileIndex)
@@ -870,7 +870,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
       }
 
       var item = m_Puzzle.Tiles[tileIndex];
-      return item.ObjectTypeId == "Preview";
+      return item.ObjectTypeId == PreviewPicture.TYPE_ID;
     }
 
     public void ZoomIn()
@@ -1228,8 +1228,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
     bool IsTileInRect(IPuzzleItem item, Rectangle rect)
     {
-      if ((item.ObjectTypeId == "Tile") ||
-          (item.ObjectTypeId == "MultiTile"))
+      if ((item.ObjectTypeId == PuzzleTile.TYPE_ID) ||
+          (item.ObjectTypeId == PuzzleMultiTile.TYPE_ID))
       {
         var pos = item.Location;
         var size = item.Size;

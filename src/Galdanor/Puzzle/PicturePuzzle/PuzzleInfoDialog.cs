@@ -71,10 +71,10 @@ namespace Galdanor.Puzzle.PicturePuzzle
       {
         switch (item.ObjectTypeId)
         {
-          case "Tile":
+          case PuzzleTile.TYPE_ID:
             tileCount++;
             break;
-          case "MultiTile":
+          case PuzzleMultiTile.TYPE_ID:
             multiTileCount++;
             break;
         }

@@ -26,19 +26,19 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 IPuzzleItem item = null;
                 switch (childReader.Name)
                 {
-                    case "Tile":
+                    case PuzzleTile.TYPE_ID:
                         item = new PuzzleTile();
                         break;
-                    case "MultiTile":
+                    case PuzzleMultiTile.TYPE_ID:
                         item = new PuzzleMultiTile();
                         break;
-                    case "Preview":
+                    case PreviewPicture.TYPE_ID:
                         item = new PreviewPicture();
                         break;
-                    case "Chest":
+                    case TileChest.TYPE_ID:
                         item = new TileChest();
                         break;
-                    case "Urkunde":
+                    case Urkunde.TYPE_ID:
                         item = new Urkunde();
                         break;
                     default:

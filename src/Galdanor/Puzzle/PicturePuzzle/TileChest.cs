@@ -160,7 +160,7 @@ namespace Galdanor.Puzzle.PicturePuzzle {
 			if (item == null) {
 				return false;
 			}
-			if (item.ObjectTypeId != "Tile") {
+			if (item.ObjectTypeId != PuzzleTile.TYPE_ID) {
 				// kein Puzzle-Teil
 				return false;
 			}
