@@ -22,8 +22,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
             // Liste der Suchpfade anfügen
             infoText += "\r\nListe der Suchpfade:";
-            foreach(var pathAnchor in InstalledLibraries.AllPaths)
-                infoText += "\r\n* " + pathAnchor;
+            foreach(var path in InstalledLibraries.AllPaths)
+                infoText += "\r\n* " + path;
 
             // Infotext anzeigen
             this.textBoxInfoText.Text = infoText;

@@ -56,7 +56,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
         /// </summary>
         /// <param name="col">Zu prüfende Farbe</param>
         /// <returns>True, falls die Farbe als transparent gilt.</returns>
-        public static bool IsTansparentColor(Color col)
+        public static bool IsTransparentColor(Color col)
         {
             // Alles durchscheinende als transparent gelten lassen
             return col.A < 128;
@@ -69,9 +69,9 @@ namespace Galdanor.Puzzle.PicturePuzzle
         /// <param name="x">x-Position</param>
         /// <param name="y">y-Position</param>
         /// <returns>True, falls die Stelle als transparent gilt.</returns>
-        public static bool IsTansparentColor(int[] tileData, int x, int y)
+        public static bool IsTransparentColor(int[] tileData, int x, int y)
         {
-            return IsTansparentColor(GetColorAt(tileData, x, y));
+            return IsTransparentColor(GetColorAt(tileData, x, y));
         }
 
         /// <summary>
@@ -114,13 +114,13 @@ namespace Galdanor.Puzzle.PicturePuzzle
                     Color epCol = GetColorAt(tileData, x, y);
 
                     // Ignorieren, falls die Farbe transparent ist oder hier nichts vom (durchsichtigen) Hintergrund eingeschimmert ist.
-                    if (IsTansparentColor(epCol))
+                    if (IsTransparentColor(epCol))
                         continue;
 
-                    bool anyLeft = IsTansparentColor(tileData, x - 1, y);
-                    bool anyRight = IsTansparentColor(tileData, x + 1, y);
-                    bool anyTop = IsTansparentColor(tileData, x, y - 1);
-                    bool anyBottom = IsTansparentColor(tileData, x, y + 1);
+                    bool anyLeft = IsTransparentColor(tileData, x - 1, y);
+                    bool anyRight = IsTransparentColor(tileData, x + 1, y);
+                    bool anyTop = IsTransparentColor(tileData, x, y - 1);
+                    bool anyBottom = IsTransparentColor(tileData, x, y + 1);
 
                     // Falls dieses Pixel direkt an den Hintergrund stößt, muß der Hintergrund übermalt werden.
                     if (!anyLeft && !anyRight && !anyTop && !anyBottom)
@@ -158,8 +158,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
                                 {
                                     // rechts unten ist ggf. auch ein Pixel
 
-                                    bool topLeftIsEmpty = IsTansparentColor(tileData, x - 1, y - 1);
-                                    bool bottomRightIsEmpty = IsTansparentColor(tileData, x + 1, y + 1);
+                                    bool topLeftIsEmpty = IsTransparentColor(tileData, x - 1, y - 1);
+                                    bool bottomRightIsEmpty = IsTransparentColor(tileData, x + 1, y + 1);
                                     if (topLeftIsEmpty && !bottomRightIsEmpty)
                                     {
                                         // Heller
@@ -415,7 +415,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
         /// </summary>
         /// <param name="image">Bild</param>
         /// <returns>Durchschnittsfarbe</returns>
-        public static Color ComuteImageBorderColor(Bitmap image)
+        public static Color ComputeImageBorderColor(Bitmap image)
         {
             if (image == null)
                 return Color.Black;
@@ -485,7 +485,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
             Bitmap res = new Bitmap(width, height, PixelFormat.Format32bppArgb);
             using (Graphics gr = Graphics.FromImage(res))
             {
-                var mainColor = ComuteImageBorderColor(image);
+                var mainColor = ComputeImageBorderColor(image);
                 using (Brush brush = new SolidBrush(mainColor))
                 {
                     gr.FillRectangle(brush, 0, 0, width, height);

@@ -164,7 +164,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
             XmlElementReader root1 = new XmlElementReader(xdoc);
             XmlElementReader root = root1.GetItem("PicturePuzzle", true);
             string dir = System.IO.Path.GetDirectoryName(item.FileName);
-            var xmlntry = new System.Collections.Generic.List<SimpleContainerFile.CreationDataEntry>();
+            var dataEntries = new System.Collections.Generic.List<SimpleContainerFile.CreationDataEntry>();
             foreach (string name in new string[] { "LibraryImage", "LibraryImage16", "LibraryImage32", "LibraryImage64", "LibraryImage128" })
             {
                 string s = root.GetString(name, false);
@@ -174,7 +174,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
                     cen.Name = name;
                     string path = System.IO.Path.Combine(dir, s);
                     cen.DataFile = path;
-                    xmlntry.Add(cen);
+                    dataEntries.Add(cen);
                 }
             }
             SimpleMetaData smd = new SimpleMetaData();
@@ -204,7 +204,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
                     using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(path))
                     {
                         cen.Data = this.CreatePreviewImage(bmp);
-                        xmlntry.Add(cen);
+                        dataEntries.Add(cen);
                     }
                 }
                 {
@@ -230,14 +230,14 @@ namespace Galdanor.Puzzle.PicturePuzzle
                         int ps = x * y;
                         cen.MetaData["TileCount"] = ps.ToString();
                     }
-                    xmlntry.Add(cen);
+                    dataEntries.Add(cen);
                 }
                 ++i;
             }
             {
                 string fn = System.IO.Path.GetFileNameWithoutExtension(item.FileName);
                 string path = System.IO.Path.Combine(dir, fn);
-                SimpleContainerFile.CreateContainerFile(path, xmlntry, smd);
+                SimpleContainerFile.CreateContainerFile(path, dataEntries, smd);
                 this.UpdateStateOfSelectedItem();
                 var fi = new System.IO.FileInfo(path);
                 System.Windows.Forms.MessageBox.Show("Bilderpuzzle-Bibliothek erfolgreich erzeugt:\n" +

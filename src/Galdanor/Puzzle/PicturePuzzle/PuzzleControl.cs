@@ -1688,16 +1688,16 @@ namespace Galdanor.Puzzle.PicturePuzzle
       {
         // gleiche Bildposition halten
         // wie vor dem Ändern des Zooms
-        int rikord1X = GetWorldPosX(e.X);
-        int rikord1Y = GetWorldPosY(e.Y);
+        int oldWorldX = GetWorldPosX(e.X);
+        int oldWorldY = GetWorldPosY(e.Y);
 
         m_ZoomFactor = nz;
 
-        int rikord2X = GetWorldPosX(e.X);
-        int rikord2Y = GetWorldPosY(e.Y);
+        int newWorldX = GetWorldPosX(e.X);
+        int newWorldY = GetWorldPosY(e.Y);
 
-        m_ScrollX += (rikord1X - rikord2X);
-        m_ScrollY += (rikord1Y - rikord2Y);
+        m_ScrollX += (oldWorldX - newWorldX);
+        m_ScrollY += (oldWorldY - newWorldY);
 
         this.Invalidate();
       }

@@ -308,13 +308,13 @@ namespace Galdanor.Puzzle.PicturePuzzle
         /// </summary>
         private void CreatePreview()
         {
-            bool s = m_GameConfig.PreviewMode < 2;
-            if (s && m_LibPuzzle != null && m_LibPuzzle.PreviewForbidden)
+            bool showPreview = m_GameConfig.PreviewMode < 2;
+            if (showPreview && m_LibPuzzle != null && m_LibPuzzle.PreviewForbidden)
             {
-                s = false; // Vorschau ist verboten!
+                showPreview = false; // Vorschau ist verboten!
             }
 
-            if (s)
+            if (showPreview)
             {
                 m_Preview = new PreviewPicture(m_Image);
             }

@@ -77,13 +77,13 @@ namespace Galdanor.Puzzle.PicturePuzzle
                     {
                         List<int> symbols = new List<int>(10);
 
-                        int dayeins = puzzle.EndTime.Day;
-                        symbols.Add((dayeins / 10) % 10);
-                        symbols.Add(dayeins % 10);
+                        int tag = puzzle.EndTime.Day;
+                        symbols.Add((tag / 10) % 10);
+                        symbols.Add(tag % 10);
                         symbols.Add(10); // point
-                        int monatzehner = puzzle.EndTime.Month;
-                        symbols.Add((monatzehner / 10) % 10);
-                        symbols.Add(monatzehner % 10);
+                        int monat = puzzle.EndTime.Month;
+                        symbols.Add((monat / 10) % 10);
+                        symbols.Add(monat % 10);
                         symbols.Add(10); // point
                         int jahr = puzzle.EndTime.Year;
                         symbols.Add((jahr / 1000) % 10);
