@@ -9,8 +9,7 @@ namespace Galdanor
 			{
 			if (lst == null)
 				return null;
-			List <T> newList = new List <T> (lst);
-			return newList;
+			return new List <T> (lst);
 			}
 
 		public static bool TryParseBool (string s, out bool value)

@@ -362,8 +362,7 @@ namespace Galdanor
             // The stream stays open: the image reads from it as long as it lives.
             MemoryStream ms=new MemoryStream(buffer,0,buffer.Length);
             ms.Write(buffer, 0, buffer.Length);
-            Image image = Image.FromStream(ms, true);
-            return image;
+            return Image.FromStream(ms, true);
         }
         public Image GetImage(string name)
         {

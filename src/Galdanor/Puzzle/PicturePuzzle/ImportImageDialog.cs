@@ -29,8 +29,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			public override string ToString ()
 				{
 				int tiles = XSize * YSize;
-				string s = string.Format (CultureInfo.CurrentCulture, "{0} Teile ({1} x {2})", tiles, XSize, YSize);
-				return s;
+				return string.Format (CultureInfo.CurrentCulture, "{0} Teile ({1} x {2})", tiles, XSize, YSize);
 				}
 			}
 
@@ -291,8 +290,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			if (item == null)
 				return m_Image;
 
-			Bitmap image2 = ImageUtil.ScaleImageForTileSize (m_Image, item.XSize, item.YSize, Config);
-			return image2;
+			return ImageUtil.ScaleImageForTileSize (m_Image, item.XSize, item.YSize, Config);
 			}
 
 		private void UpdateSizes ()
@@ -301,11 +299,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			if (m_Image == null)
 				return;
 				
-			int xs = ((int) m_Image.Width + 31) / 32;
-			int ys = ((int) m_Image.Height + 31) / 32;
+			int xs = (m_Image.Width + 31) / 32;
+			int ys = (m_Image.Height + 31) / 32;
 
-			int x = ((int) m_Image.Width + 32) / 64;
-			int y = ((int) m_Image.Height + 32) / 64;
+			int x = (m_Image.Width + 32) / 64;
+			int y = (m_Image.Height + 32) / 64;
 			int target = x * y;
 
 			int indAdd = -1;
@@ -340,11 +338,11 @@ namespace Galdanor.Puzzle.PicturePuzzle
 			if (m_Image == null)
 				return;
 				
-			int xs = ((int) m_Image.Width + 31) / 32;
-			int ys = ((int) m_Image.Height + 31) / 32;
+			int xs = (m_Image.Width + 31) / 32;
+			int ys = (m_Image.Height + 31) / 32;
 
-			int x = ((int) m_Image.Width + 32) / 64;
-			int y = ((int) m_Image.Height + 32) / 64;
+			int x = (m_Image.Width + 32) / 64;
+			int y = (m_Image.Height + 32) / 64;
 			int target = x * y;
 
 			int indAdd = -1;

@@ -260,7 +260,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
 
 		private static Bitmap ScaleToXSize(Bitmap bmp, int xs)
 		{
-			float zoom = (float)bmp.Width / (float)xs;
+			float zoom = (float)bmp.Width / xs;
 			int ys = (int)((bmp.Height / zoom) + 0.5);
 			Bitmap outBmp = new Bitmap(xs >> 6 << 6, ys >> 6 << 6);
 			using (Graphics g = Graphics.FromImage(outBmp))

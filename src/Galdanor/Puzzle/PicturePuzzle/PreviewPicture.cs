@@ -55,7 +55,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 float fh=((float)image.Height) / 400;
                 float f=Math.Max(fw, fh);
                 float minf=4;
-                if (f < minf) { f = (float)minf; }
+                if (f < minf) { f = minf; }
                 w = (int)((((float)image.Width) + f/2) / f);
                 h = (int)((((float)image.Height) + f/2) / f);
                 
@@ -208,7 +208,7 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 strgraphics.DrawString(s, SystemFonts.CaptionFont, Brushes.Yellow, 1, 1);
             }
             float sw = aw;
-            float sh = (((float)19) * zoom / 100);
+            float sh = (19f * zoom / 100);
             float sx = ax;
             float sy = (((float)y+1) * zoom / 100);
             rect = new RectangleF(sx, sy, sw, sh);

@@ -132,8 +132,8 @@ namespace Galdanor.Puzzle.PicturePuzzle
                 // scale, if necessary
                 if (iconBitmap.Height > 32 || iconBitmap.Width > 128)
                 {
-                    double faktorW = 128d / (double)iconBitmap.Width;
-                    double faktorH = 32d / (double)iconBitmap.Height;
+                    double faktorW = 128d / iconBitmap.Width;
+                    double faktorH = 32d / iconBitmap.Height;
                     double fakt = Math.Min(faktorW, faktorH);
 
                     int newW = (int)Math.Round(iconBitmap.Width * fakt, 0);

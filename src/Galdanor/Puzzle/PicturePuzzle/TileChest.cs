@@ -432,8 +432,7 @@ namespace Galdanor.Puzzle.PicturePuzzle {
 		}
 
 		public void Draw(Graphics graphics, int dx, int dy, int zoom) {
-			int m = m_ChestMode;
-			if (m == 1) {
+			if (m_ChestMode == 1) {
 				Draw_AsRectangle( graphics, dx, dy, zoom );
 			} else {
 				Draw_AsImage( graphics, dx, dy, zoom );
